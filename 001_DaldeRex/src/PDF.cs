@@ -151,11 +151,11 @@ namespace DaldeRex
 
             gfx = XGraphics.FromPdfPage(page);
 
-            titleFont = new XFont("Segoe UI", titleFontSize, XFontStyle.Regular);
-            captionFont = new XFont("Segoe UI", captionFontSize, XFontStyle.Regular);
-            footerFont = new XFont("Segoe UI", footerFontSize, XFontStyle.Regular);
-            tableHeaderFont = new XFont("Segoe UI", tableHeaderFontSize, XFontStyle.Regular);
-            tableDataFont = new XFont("Segoe UI", tableDataFontSize, XFontStyle.Regular);
+            titleFont = new XFont("Segoe UI", titleFontSize, XFontStyleEx.Regular);
+            captionFont = new XFont("Segoe UI", captionFontSize, XFontStyleEx.Regular);
+            footerFont = new XFont("Segoe UI", footerFontSize, XFontStyleEx.Regular);
+            tableHeaderFont = new XFont("Segoe UI", tableHeaderFontSize, XFontStyleEx.Regular);
+            tableDataFont = new XFont("Segoe UI", tableDataFontSize, XFontStyleEx.Regular);
 
             // Must follow the font creation and gfx setup, because auto widths are measured with
             // those fonts.

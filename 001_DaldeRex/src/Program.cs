@@ -34,6 +34,9 @@ namespace DaldeRex
                 }
                 else
                 {
+                    // PDFsharp finds no system fonts off Windows; the package's failsafe resolver
+                    // serves its own font for every family name.
+                    PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
                     PDF.create(args[1].ToString());
                     return;
                 }
