@@ -22,9 +22,9 @@ namespace Desktop_Xml_Report_Generator
         {
             //Load the XSLT file and create the new transformer.
             xslCompiledTransform = new XslCompiledTransform();
-            // The stylesheet is loaded from the compiled type main rather than from an XSLT file
+            // The stylesheet is loaded from the embedded main.xsl rather than from an XSLT file
             // on disk, once for the whole run.
-            xslCompiledTransform.Load(typeof(main));
+            xslCompiledTransform.Load(XmlReader.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream("Desktop_Xml_Report_Generator.Resources.main.xsl")));
         }
 
         /// <summary>

@@ -311,6 +311,7 @@ namespace Desktop_Xml_Report_Generator
                 {
                     superstructureFormArray[i].DeselectAllCheckboxes();
                     AllSuperstructures.parameterArray[i].ResetIdStrings();
+                    superstructureFormArray[i].PopulateComboBox();
                     // Superstructure numbers are 1-based, so slot i is marked as superstructure i
                     // + 1.
                     AllSuperstructures.parameterArray[i].ToggleParameterIdString("Superstructure", "Y", i + 1);

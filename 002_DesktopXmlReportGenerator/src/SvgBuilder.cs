@@ -1,10 +1,10 @@
-using main;
 using System;
 using System.Xml;
 using System.Xml.XPath;
 using System.Xml.Xsl;
 using System.Text;
 using System.IO;
+using System.Reflection;
 using System.Windows;
 using System.Windows.Controls;
 
@@ -28,9 +28,9 @@ namespace Desktop_Xml_Report_Generator
         public static void Init()
         {
             svg_xsl = new XslCompiledTransform();
-            // Loads the stylesheet from the precompiled type svg. Build writes nothing until Init
+            // Loads the stylesheet from the embedded svg.xsl. Build writes nothing until Init
             // has run.
-            svg_xsl.Load(typeof(svg));
+            svg_xsl.Load(XmlReader.Create(Assembly.GetExecutingAssembly().GetManifestResourceStream("Desktop_Xml_Report_Generator.Resources.svg.xsl")));
             xsl_loaded = true;
         }
 
