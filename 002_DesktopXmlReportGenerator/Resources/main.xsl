@@ -179,21 +179,13 @@
                            - string-length(translate(substring-before($list, concat('|', name(), '|')), '|', '')), 1) = '1']"/>
     <div class="section">
       <xsl:element name="h{$level * ($level &lt; 6) + 6 * ($level &gt;= 6)}">
-        <xsl:value-of select="name()"/>
-        <xsl:if test="@number | @case">
-          <xsl:value-of select="concat(' ', (@number | @case)[1])"/>
-        </xsl:if>
+        <xsl:apply-templates select="." mode="label"/>
       </xsl:element>
       <xsl:if test="$children[not(*)]">
         <table class="table table-sm reportTable">
           <xsl:for-each select="$children[not(*)]">
             <tr>
-              <td class="name">
-                <xsl:value-of select="name()"/>
-                <xsl:if test="@number | @case">
-                  <xsl:value-of select="concat(' ', (@number | @case)[1])"/>
-                </xsl:if>
-              </td>
+              <td class="name"><xsl:apply-templates select="." mode="label"/></td>
               <td class="value"><xsl:value-of select="."/></td>
             </tr>
           </xsl:for-each>
@@ -209,5 +201,13 @@
         <xsl:with-param name="bits" select="$bits"/>
       </xsl:apply-templates>
     </div>
+  </xsl:template>
+
+  <!-- The element's name, with its number or load case after it where it has one. -->
+  <xsl:template match="*" mode="label">
+    <xsl:value-of select="name()"/>
+    <xsl:if test="@number | @case">
+      <xsl:value-of select="concat(' ', (@number | @case)[1])"/>
+    </xsl:if>
   </xsl:template>
 </xsl:stylesheet>
