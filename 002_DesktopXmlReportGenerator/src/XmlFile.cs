@@ -84,6 +84,7 @@ namespace Desktop_Xml_Report_Generator
             // model, for example "C:\models\Bridge_XMLReport\".
             reportDirectory = xmlFileDirectory + projectName + "_XMLReport\\";
 
+            isValidFile = true;
             try
             {
                 xmlDoc = new XmlDocument();
@@ -122,8 +123,8 @@ namespace Desktop_Xml_Report_Generator
             catch (Exception ex)
             {
                 // Any failure stops the remaining updates, so later lists keep their old contents.
-                // isValidFile is only ever set to false here and is not reset to true on a later
-                // successful load.
+                // isValidFile is set back to true at the start of each load, so only this file
+                // is judged invalid.
                 isValidFile = false;
                 MessageBox.Show("There was a problem reading the file.");
             }
