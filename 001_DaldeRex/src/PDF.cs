@@ -233,6 +233,7 @@ namespace DaldeRex
 
                 x = horizontalReturn(imageWidth);
                 gfx.DrawImage(image, x, y, imageWidth, imageHeight);  // Left position in points
+                image.Dispose();
 
                 y += imageHeight; //Move down by image height
             }
@@ -359,18 +360,12 @@ namespace DaldeRex
 
 
 
-            //################clean up################
-            gfx.Dispose();
-            //##########################################
-
-
-
             //##############################################################################
             //#####################################FOOTER###################################
             //##############################################################################
 
             double horzMrgn = 10;
-            // Footer widths are measured with the disposed gfx from the last table page.
+            // Footer widths are measured with the last table page's gfx, disposed below.
             string padding = "     ";
             double paddingWidth = gfx.MeasureString(padding, footerFont).Width;
             double dtWidth = gfx.MeasureString(timestamp, footerFont).Width;
@@ -385,6 +380,11 @@ namespace DaldeRex
 
             // The footer baseline sits 10 pt above the bottom edge of the page.
             double vrtclMrgn = gfx.PageSize.Height - horzMrgn;
+
+            //################clean up################
+            gfx.Dispose();
+            //##########################################
+
             for (int i = 0; i < document.Pages.Count; i++)
             {
                 PdfPage page2 = document.Pages[i];
@@ -417,9 +417,9 @@ namespace DaldeRex
                 if (saveTitleWidth > remainingWidth)
                 {
                     // Truncation removes the character just before the appended "..." each pass,
-                    // so the ellipsis stays at the end.
+                    // so the ellipsis stays at the end; with no room left only "..." remains.
                     saveTitle += "...";
-                    while (saveTitleWidth > remainingWidth)
+                    while (saveTitleWidth > remainingWidth && saveTitle.Length > 3)
                     {
                         saveTitle = saveTitle.Remove(saveTitle.Length - 4, 1);
                         saveTitleWidth = gfx.MeasureString(saveTitle, footerFont).Width;
@@ -429,6 +429,7 @@ namespace DaldeRex
 
 
                 gfx.DrawString(saveTitle, footerFont, XBrushes.Black, x, vrtclMrgn);
+                gfx.Dispose();
             }
             //##############################################################################
             //###########################################################FOOTER###################################
@@ -452,13 +453,15 @@ namespace DaldeRex
                 }
                 System.Windows.Forms.MessageBox.Show("Error: " + e.Message + extraMsg, 
                     "Could not save PDF", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                File.Delete(tempFilePath);
+                return;
             }
             //################PDF Open
             
 
             File.Delete(tempFilePath);
             // Opens the saved PDF with the shell's default handler; the temp file is deleted
-            // first, even if saving failed.
+            // first, and after a failed save too, but then nothing is opened.
             Process.Start(saveName);
         }
 
@@ -560,9 +563,9 @@ namespace DaldeRex
                             cell = cell.Remove(0, 9);
                         }
                         cellWidth = gfx.MeasureString(cell, fontToUse).Width;
-                        // Type "2" cells (numbers later shown with two decimals) get extra room;
-                        // the first data row is skipped by the strict comparison.
-                        if (columnDataTypes[j] == "2" && i > numMetaRows + numHeaderRows)
+                        // Type "2" cells (numbers later shown with two decimals) get extra room
+                        // in every data row.
+                        if (columnDataTypes[j] == "2" && i >= numMetaRows + numHeaderRows)
                         {//if it's a double, add padding width for the number to grow when we round it
                             cellWidth += gfx.MeasureString(".MM", fontToUse).Width;
                         }
