@@ -175,6 +175,12 @@ namespace Tests
             }
             // Segment 1 is square and segment 2 circular; drawing 1 holds both.
             Assert.Equal(new[] { "rect,circle", "rect", "circle" }, shown);
+
+            // A g with no id after a diagram that is not shown keeps its content.
+            byte[] withLegend = Encoding.UTF8.GetBytes("<svg><g id=\"1\" style=\"display:none\"><rect/></g>"
+                + "<g id=\"2\" style=\"display:none\"><circle/></g><g><text>Legend</text></g></svg>");
+            SvgBuilder.WriteSVG(withLegend, Path.Combine(directory, "legend_PileXSection1.svg"), 1, 1);
+            Assert.Contains("<text>Legend</text>", File.ReadAllText(Path.Combine(directory, "legend_PileXSection1_d1.svg")));
         }
     }
 }

@@ -57,12 +57,19 @@ namespace Tests
             Assert.Equal("", pier.PileGeoTextIncs);
             Assert.Equal("", pier.PileGeoSubIncs);
 
-            // A CB bit alone does not list the substructure; the DynLoadFunc string has no layout
-            // and stays empty.
+            // A reset, as a new file's load does, turns the drawing off with its bit.
+            pier.ToggleParameterIdString("PileGeo", "CD", 2);
+            pier.ResetIdStrings();
+            pier.ToggleParameterIdString("PileGeo", "CD", 2);
+            Assert.Equal("S0CD01CB00000", pier.PileGeoIDString);
+            Assert.Equal("7,", pier.PileGeoSVGIncs);
+
+            // A CB bit alone does not list the substructure; the DynLoadFunc CD bit does.
             pier.ToggleParameterIdString("SoilCurve", "CB", 1);
             Assert.Equal("", pier.SoilCurveSubIncs);
             pier.ToggleParameterIdString("DynLoadFunc", "CD", 1);
-            Assert.Equal("", pier.DynLoadFuncIDString);
+            Assert.Equal("CD1", pier.DynLoadFuncIDString);
+            Assert.Equal("7,", pier.DynLoadFuncSubIncs);
             Assert.True(pier.isToggled);
         }
 

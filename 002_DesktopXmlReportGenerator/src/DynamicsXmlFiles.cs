@@ -77,7 +77,12 @@ namespace Desktop_Xml_Report_Generator
                     default_time_steps[ITR].InnerXml = new_time_steps[ITR].InnerXml;
                 }
             }
-            else MessageBox.Show("There appears to be a problem with the time step XML files");
+            else
+            {
+                // The step is not cached, so its report gets no data rather than the default's.
+                MessageBox.Show("There appears to be a problem with the time step XML files");
+                return;
+            }
 
             TimeSteps[step] = default_xml_file.InnerXml;
         }

@@ -75,6 +75,7 @@ namespace Desktop_Xml_Report_Generator
             Stream ms = a.GetManifestResourceStream(embeddedResourceName);
             byte[] bytes = new byte[ms.Length];
             ms.Read(bytes, 0, (int)ms.Length);
+            ms.Dispose();
 
             BitmapImage img = new BitmapImage();
             using (var mem = new MemoryStream(bytes))

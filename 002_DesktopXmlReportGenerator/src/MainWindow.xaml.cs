@@ -142,7 +142,7 @@ namespace Desktop_Xml_Report_Generator
                             superstructureFormArray[j].ComboBoxes[combobox.Name].SelectedIndex = superstructureFormArray[0].ComboBoxItemNameIndex((combobox.SelectedItem as ComboBoxItem).Content.ToString(), superstructureFormArray[j].ComboBoxes[combobox.Name]);
                             // Raised by hand while this handler is detached, so the combo box's
                             // other SelectionChanged listeners still react to the new index.
-                            superstructureFormArray[j].ComboBoxes[combobox.Name].RaiseEvent(new RoutedEventArgs(System.Windows.Controls.Primitives.Selector.SelectionChangedEvent));
+                            superstructureFormArray[j].ComboBoxes[combobox.Name].RaiseEvent(new SelectionChangedEventArgs(System.Windows.Controls.Primitives.Selector.SelectionChangedEvent, new object[0], new object[0]));
                             superstructureFormArray[j].ComboBoxes[combobox.Name].SelectionChanged += Superstructure_ComboBox_SelectionChanged;
                         }
                     }
@@ -429,7 +429,13 @@ namespace Desktop_Xml_Report_Generator
                 gnerateReportBtnTop.IsEnabled = false;
                 // The report is built on a pool thread so the window stays responsive. time_step
                 // is read from the spinner above, on the UI thread, before this starts.
-                System.Threading.Tasks.Task.Factory.StartNew(() => GenerateReport());
+                // A build that throws is reported on the UI thread, which is then made ready again.
+                System.Threading.Tasks.Task.Factory.StartNew(() => GenerateReport()).ContinueWith(task =>
+                {
+                    MessageBox.Show("There was a problem generating the report.");
+                    applicationStatus.Text = "Ready";
+                    gnerateReportBtnTop.IsEnabled = true;
+                }, CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.FromCurrentSynchronizationContext());
             }
         }
 
@@ -462,7 +468,14 @@ namespace Desktop_Xml_Report_Generator
                 { MessageBox.Show("There was an error opening the report."); }
             }
             else
+            {
                 MessageBox.Show("Please load a different input file.");
+                Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
+                {
+                    applicationStatus.Text = "Ready";
+                    gnerateReportBtnTop.IsEnabled = true;
+                }));
+            }
         }
 
         // global item checkboxes for project and control information IDs

@@ -327,10 +327,7 @@ namespace Desktop_Xml_Report_Generator
                 case "DynLoadFunc":  // DynLoadFuncIDString:   C [D1 D2]
                     if (DynLoadFuncIDString == "")
                     {
-                        // The seed is still empty, so clearD gets a string that does not split
-                        // into two and returns it unchanged. The string therefore stays empty and
-                        // is never exported.
-                        DynLoadFuncIDString = "";
+                        DynLoadFuncIDString = "CD0";
                     }
                     DynLoadFuncIDString = clearD(DynLoadFuncIDString);
                     DynLoadFuncSubIncs = includes("DynLoadFunc", DynLoadFuncIDString);
@@ -425,8 +422,8 @@ namespace Desktop_Xml_Report_Generator
         }
 
         /// <summary>
-        /// Clears every string except Substructure, which keeps the pier's identity. The SVG flags
-        /// also keep their values, so they can disagree with the cleared SVG includes.
+        /// Clears every string except Substructure, which keeps the pier's identity, and turns the
+        /// SVG flags off with their cleared SVG includes.
         /// </summary>
         public void ResetIdStrings()
         {
@@ -456,6 +453,9 @@ namespace Desktop_Xml_Report_Generator
             PierGeoSVGIncs = "";
             InteractionDiagramDataTextIncs = "";
             InteractionDiagramDataSVGIncs = "";
+            pileGeoSVG = false;
+            pierGeoSVG = false;
+            interactionSVG = false;
 
             totalSubstructure = "";
         }

@@ -121,6 +121,7 @@ namespace Desktop_Xml_Report_Generator
                 foreach (XmlNode node in xmlNodeListArray[doc-1])
                 {
                     bool node_is_target = false;
+                    isDiagramNode = false;
                     foreach (XmlAttribute attribute in node.Attributes)
                     {
                         if (attribute.Name == "id")
@@ -130,9 +131,8 @@ namespace Desktop_Xml_Report_Generator
                             
                             try
                             {
-                                // isDiagramNode keeps its value from the last id attribute seen. A
-                                // g element with no id attribute inherits the previous element's
-                                // state.
+                                // isDiagramNode starts false for each g element, so one with no id
+                                // attribute is never taken for a diagram.
                                 parameter = Convert.ToInt32(value);
                                 isDiagramNode = true;
                             }

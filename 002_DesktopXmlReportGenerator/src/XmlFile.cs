@@ -745,9 +745,7 @@ namespace Desktop_Xml_Report_Generator
                     maxSubstructureNumber = GetNumberAttribute(innerNode.ParentNode.ParentNode.ParentNode);
                 }
                 else{
-                    // The document order of SEGMENT elements therefore matters: any geometry
-                    // segment that comes after an unrelated one is never listed.
-                    break;//Stops at the first segment that is not pile or pier geometry
+                    continue;//Skips a segment that is not pile or pier geometry
                 }
 
                 if (stringArray[maxSubstructureNumber - 1] == "")

@@ -31,6 +31,7 @@ namespace Desktop_Xml_Report_Generator.UserControls
             Stream imageStream = System.Reflection.Assembly.GetExecutingAssembly().GetManifestResourceStream("Desktop_Xml_Report_Generator.Resources.Images.banner.png");
             Byte[] filebytes = new byte[imageStream.Length];
             imageStream.Read(filebytes, 0, (int)imageStream.Length);
+            imageStream.Dispose();
             BitmapImage src = new BitmapImage();
             // OnLoad decodes the whole image during EndInit, so the bitmap stays valid after this
             // memory stream is disposed.

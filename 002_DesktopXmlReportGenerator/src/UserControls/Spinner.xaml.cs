@@ -60,7 +60,7 @@ namespace Desktop_Xml_Report_Generator.UserControls
 
         private void Up_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            // Up stops at maxNumber; Down stops at 1 rather than minNumber.
+            // Up stops at maxNumber; Down stops at minNumber.
             if (number + 1 <= maxNumber)
             {
                 number = number + 1;
@@ -70,7 +70,7 @@ namespace Desktop_Xml_Report_Generator.UserControls
 
         private void Down_MouseLeftButtonUp(object sender, MouseButtonEventArgs e)
         {
-            if (number > 1)
+            if (number > minNumber)
             {
                 number = number - 1;
             }
