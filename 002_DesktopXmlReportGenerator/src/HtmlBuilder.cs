@@ -105,9 +105,9 @@ namespace Desktop_Xml_Report_Generator
 
         public static string Build(int time_step = 1)
         {
-            // The body is built before MakeFolder runs, so the drawing SVGs written during the
-            // transforms are not deleted until after the HTML is done; on any body failure the
-            // page is still written with an empty body.
+            // The body is built before MakeFolder runs. The transforms write no files: the drawing
+            // SVGs are written after this, by SvgBuilder.Build, so MakeFolder deletes only old
+            // ones. On any body failure the page is still written with an empty body.
             string full_HTML = MainBuildOpen() + MainBuildBody(time_step) + MainBuildClose();
             MakeFolder();
 
