@@ -429,13 +429,14 @@ namespace Desktop_Xml_Report_Generator
                 gnerateReportBtnTop.IsEnabled = false;
                 // The report is built on a pool thread so the window stays responsive. time_step
                 // is read from the spinner above, on the UI thread, before this starts.
-                // A build that throws is reported on the UI thread, which is then made ready again.
+                // Whatever the build's outcome, the window is made ready again on the UI thread;
+                // a build that throws is reported first.
                 System.Threading.Tasks.Task.Factory.StartNew(() => GenerateReport()).ContinueWith(task =>
                 {
-                    MessageBox.Show("There was a problem generating the report.");
+                    if (task.IsFaulted) MessageBox.Show("There was a problem generating the report.");
                     applicationStatus.Text = "Ready";
                     gnerateReportBtnTop.IsEnabled = true;
-                }, CancellationToken.None, TaskContinuationOptions.OnlyOnFaulted, TaskScheduler.FromCurrentSynchronizationContext());
+                }, TaskScheduler.FromCurrentSynchronizationContext());
             }
         }
 
@@ -468,14 +469,7 @@ namespace Desktop_Xml_Report_Generator
                 { MessageBox.Show("There was an error opening the report."); }
             }
             else
-            {
                 MessageBox.Show("Please load a different input file.");
-                Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
-                {
-                    applicationStatus.Text = "Ready";
-                    gnerateReportBtnTop.IsEnabled = true;
-                }));
-            }
         }
 
         // global item checkboxes for project and control information IDs

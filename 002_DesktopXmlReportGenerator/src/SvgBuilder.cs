@@ -113,7 +113,6 @@ namespace Desktop_Xml_Report_Generator
 
             int parameter = -1;
             string value = "";
-            bool isDiagramNode = false;
 
             for (int doc = 1; doc <= numberOfDiagrams; doc++)
             {
@@ -121,7 +120,7 @@ namespace Desktop_Xml_Report_Generator
                 foreach (XmlNode node in xmlNodeListArray[doc-1])
                 {
                     bool node_is_target = false;
-                    isDiagramNode = false;
+                    bool isDiagramNode = false;
                     foreach (XmlAttribute attribute in node.Attributes)
                     {
                         if (attribute.Name == "id")
