@@ -8,7 +8,7 @@ namespace Desktop_Xml_Report_Generator
     /// </summary>
     internal static class AllSubstructures
     {
-        public const int MAX_SUBSTRUCTURES = 99;
+        public const int MAX_SUBSTRUCTURES = Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES;
         public static SubstructureForm[] substructureFormArray;
         public static PierParameters[] parameterArray = new PierParameters[MAX_SUBSTRUCTURES];
         public static int NumberOfSubstructures = 0;

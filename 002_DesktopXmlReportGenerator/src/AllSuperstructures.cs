@@ -5,7 +5,7 @@ namespace Desktop_Xml_Report_Generator
     /// </summary>
     internal static class AllSuperstructures
     {
-        public const int MAX_SUPERSTRUCTURES = 98;
+        public const int MAX_SUPERSTRUCTURES = Constants.MAXIMUM_NUMBER_OF_SUPERSTRUCTURES;
         public static SuperstructureParameters[] parameterArray = new SuperstructureParameters[MAX_SUPERSTRUCTURES];
         public static int numberOfSuperstructures = 0;
         public static bool applyAll = false;

@@ -64,7 +64,7 @@ namespace Desktop_Xml_Report_Generator
                 }
                 else
                 {
-                    MessageBox.Show("Badly formed path to XML file");
+                    MessageBox.Show(Constants.BAD_PATH_TO_XML_FILE_ERROR_MESSAGE);
                 }
             }
 

@@ -50,7 +50,7 @@ namespace Desktop_Xml_Report_Generator
         {
             if (TimeSteps == null) Init();
             // For step 7 this reads <dir><name>TSXML\<name>TS000007.XML.
-            string file = XmlFile.xmlFileDirectory + XmlFile.projectName + "TSXML\\" + XmlFile.projectName + "TS" + HelperFunctions.ZeroStringNumber(step, 6) + ".XML";
+            string file = XmlFile.xmlFileDirectory + XmlFile.projectName + "TSXML\\" + XmlFile.projectName + "TS" + HelperFunctions.ZeroStringNumber(step, Constants.MAXIMUM_NUMBER_OF_TIME_STEP_DIGITS) + ".XML";
             string file_contents = "";
             try
             {
@@ -58,7 +58,7 @@ namespace Desktop_Xml_Report_Generator
             }
             catch (Exception ex)
             {
-                MessageBox.Show("Problem loading the time step files.");
+                MessageBox.Show(Constants.TIMESTEP_FILE_LOADING_ERROR_MESSAGE);
                 return;
             }
             XmlDocument time_step_file = new XmlDocument();
@@ -80,7 +80,7 @@ namespace Desktop_Xml_Report_Generator
             else
             {
                 // The step is not cached, so its report gets no data rather than the default's.
-                MessageBox.Show("There appears to be a problem with the time step XML files");
+                MessageBox.Show(Constants.TIMESTEP_FILE_PROBLEM);
                 return;
             }
 

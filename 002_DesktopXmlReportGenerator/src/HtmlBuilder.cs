@@ -111,7 +111,7 @@ namespace Desktop_Xml_Report_Generator
             string full_HTML = MainBuildOpen() + MainBuildBody(time_step) + MainBuildClose();
             MakeFolder();
 
-            File.WriteAllText(XmlFile.reportDirectory + @"Report.htm", full_HTML);
+            File.WriteAllText(XmlFile.reportDirectory + Constants.REPORT_HTML_FILE_NAME, full_HTML);
             return full_HTML;
         }
 
@@ -160,7 +160,7 @@ namespace Desktop_Xml_Report_Generator
             else if(time_step > 1 && time_step <= XmlFile.numberOfTimeSteps) get_reader = () => { return DynamicsXmlFiles.GetXmlReaderForTimeStep(time_step); };
             else
             {
-                MessageBox.Show("There was a problem generating the report.");
+                MessageBox.Show(Constants.PROBLEM_GENERATING_REPORT);
                 return "";
             }
             //Grab the settings from the 'Parameters' storage class and export as an XML formatted string then transform the output.
@@ -178,7 +178,7 @@ namespace Desktop_Xml_Report_Generator
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("There was a problem generating the report.");
+                    MessageBox.Show(Constants.PROBLEM_GENERATING_REPORT);
                     return "";
                 }
             }
@@ -196,7 +196,7 @@ namespace Desktop_Xml_Report_Generator
                         }
                         catch (Exception ex)
                         {
-                            MessageBox.Show("There was a problem generating the report.");
+                            MessageBox.Show(Constants.PROBLEM_GENERATING_REPORT);
                             // Any failed section discards every section built so far and returns
                             // an empty body.
                             return "";
@@ -217,7 +217,7 @@ namespace Desktop_Xml_Report_Generator
                         }
                         catch
                         {
-                            MessageBox.Show("There was a problem generating the report.");
+                            MessageBox.Show(Constants.PROBLEM_GENERATING_REPORT);
                             return "";
                         }
                     }

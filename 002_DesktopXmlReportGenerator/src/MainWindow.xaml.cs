@@ -21,17 +21,17 @@ namespace Desktop_Xml_Report_Generator
     {
         Image welcomeImage;
         /// <summary>
-        /// Fixed capacities. The loops below use the literals 99 and 98 and assume every slot is
+        /// Fixed capacities. The loops below run over every slot and assume that each one is
         /// filled, and the two-digit list regex only parses numbers up to 99.
         /// </summary>
-        SubstructureForm[] substructureFormArray = new SubstructureForm[99];
-        SuperstructureForm[] superstructureFormArray = new SuperstructureForm[98];
+        SubstructureForm[] substructureFormArray = new SubstructureForm[Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES];
+        SuperstructureForm[] superstructureFormArray = new SuperstructureForm[Constants.MAXIMUM_NUMBER_OF_SUPERSTRUCTURES];
         int time_step = 1;
 
         public MainWindow()
         {
             InitializeComponent();
-            applicationStatus.Text = "No file loaded";
+            applicationStatus.Text = Constants.APPLICATION_STATUS_NO_FILE_LOADED;
 
             this.FontFamily = new System.Windows.Media.FontFamily("Segoe UI");
 
@@ -47,7 +47,7 @@ namespace Desktop_Xml_Report_Generator
             }
 
             // creates array of UserControl objects for each superstructure
-            for (int i = 0; i < 98; i++)
+            for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUPERSTRUCTURES; i++)
             {
                 SuperstructureForm superstructureIndex = new SuperstructureForm();
                 superstructureIndex.number.Text = (i + 1).ToString();
@@ -68,7 +68,7 @@ namespace Desktop_Xml_Report_Generator
             postProcessorThread.Start();
 
 
-            for (int i = 0; i < 99; i++)
+            for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES; i++)
             {
                 ListBoxItem substructureListItem = new ListBoxItem();
                 substructureListItem.Content = "Substructure " + (i + 1);
@@ -76,7 +76,7 @@ namespace Desktop_Xml_Report_Generator
                 substructureListItem.Selected += new RoutedEventHandler(ListBoxItem_Selected_1);
                 SubstructureListbox.Items.Add(substructureListItem);
             }
-            for (int i = 0; i < 98; i++)
+            for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUPERSTRUCTURES; i++)
             {
                 ListBoxItem superstructureListItem = new ListBoxItem();
                 superstructureListItem.Content = "Superstructure " + (i + 1);
@@ -90,27 +90,27 @@ namespace Desktop_Xml_Report_Generator
 
             // One handler serves every form and looks controls up by Name, so each form's
             // CheckBoxes and ComboBoxes must use the same keys.
-            for (int i = 0; i < 98; i++)
+            for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUPERSTRUCTURES; i++)
                 foreach (CheckBox item in superstructureFormArray[i].CheckBoxes.Values)
                 {
                     item.Checked += new RoutedEventHandler(Superstructure_CheckBox_Checked);
                     item.Unchecked += new RoutedEventHandler(Superstructure_CheckBox_Unchecked);
                 }
 
-            for (int i = 0; i < 98; i++)
+            for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUPERSTRUCTURES; i++)
                 foreach (ComboBox item in superstructureFormArray[i].ComboBoxes.Values)
                 {
                     item.SelectionChanged += new SelectionChangedEventHandler(Superstructure_ComboBox_SelectionChanged);
                 }
 
-            for (int j = 0; j < 99; j++)
+            for (int j = 0; j < Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES; j++)
                 foreach (CheckBox item in substructureFormArray[j].CheckBoxes.Values)
                 {
                     item.Checked += new RoutedEventHandler(Substructure_CheckBox_Checked);
                     item.Unchecked += new RoutedEventHandler(Substructure_CheckBox_Unchecked);
                 }
 
-            for (int j = 0; j < 99; j++)
+            for (int j = 0; j < Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES; j++)
                 foreach (ComboBox item in substructureFormArray[j].ComboBoxes.Values)
                 {
                     item.SelectionChanged += new SelectionChangedEventHandler(Substructure_ComboBox_SelectionChanged);
@@ -216,7 +216,7 @@ namespace Desktop_Xml_Report_Generator
         {
             if (AllSubstructures.applyAll == true)
             {
-                for (int i = 0; i < 99; i++)
+                for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES; i++)
                 {
                     substructureFormArray[i].CheckBoxes[(sender as CheckBox).Name].Unchecked -= Substructure_CheckBox_Unchecked;
                     if (!(substructureFormArray[i].CheckBoxes[(sender as CheckBox).Name].IsChecked == false))
@@ -233,7 +233,7 @@ namespace Desktop_Xml_Report_Generator
         {
             if (AllSubstructures.applyAll == true)
             {
-                for (int i = 0; i < 99; i++)
+                for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES; i++)
                 {
                     substructureFormArray[i].CheckBoxes[(sender as CheckBox).Name].Checked -= Substructure_CheckBox_Checked;
                     if (!(substructureFormArray[i].CheckBoxes[(sender as CheckBox).Name].IsChecked == true))
@@ -255,7 +255,7 @@ namespace Desktop_Xml_Report_Generator
             fileDialog.Filter = "XML (*.xml,*.XML)|*.xml;*.XML";
             if (fileDialog.ShowDialog() == true)
             {
-                applicationStatus.Text = "Loading new XML file...";
+                applicationStatus.Text = Constants.APPLICATION_STATUS_LOADING_NEW_XML_FILE;
                 gnerateReportBtnTop.IsEnabled = false;
                 LoadNewXmlFile(fileDialog.FileName);
             }
@@ -373,7 +373,7 @@ namespace Desktop_Xml_Report_Generator
                 else
                     superstructureTab.Visibility = Visibility.Collapsed;
                 gnerateReportBtnTop.IsEnabled = true;
-                applicationStatus.Text = "Ready";
+                applicationStatus.Text = Constants.APPLICATION_STATUS_READY;
 
                 WelcomePanel.Visibility = Visibility.Collapsed;
                 tabControl.Visibility = Visibility.Visible;
@@ -388,7 +388,7 @@ namespace Desktop_Xml_Report_Generator
                     // The spinner's upper bound comes from the file's time-step count.
                     TimeStepSpinner.maxNumber = XmlFile.numberOfTimeSteps;
 
-                    for (int i = 0; i < 99; i++)
+                    for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES; i++)
                         substructureFormArray[i].HideOutputSummary();
                 }
                 else
@@ -398,7 +398,7 @@ namespace Desktop_Xml_Report_Generator
                     TimeStepSpinner.Visibility = Visibility.Collapsed;
                     TimeStepSpinner.IsEnabled = false;
 
-                    for (int i = 0; i < 99; i++)
+                    for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES; i++)
                         substructureFormArray[i].ShowOutputSummary();
                 }
 
@@ -408,11 +408,11 @@ namespace Desktop_Xml_Report_Generator
             }
             else
             {
-                MessageBox.Show("Badly formed path to XML file");
+                MessageBox.Show(Constants.BAD_PATH_TO_XML_FILE_ERROR_MESSAGE);
             }
 
             // Runs for a rejected path as well, so the status and button are restored either way.
-            applicationStatus.Text = "Ready";
+            applicationStatus.Text = Constants.APPLICATION_STATUS_READY;
             gnerateReportBtnTop.IsEnabled = true;
         }
 
@@ -425,7 +425,7 @@ namespace Desktop_Xml_Report_Generator
                     time_step = TimeStepSpinner.number;
                 else time_step = 1;
 
-                applicationStatus.Text = "Busy...";
+                applicationStatus.Text = Constants.APPLICATION_STATUS_BUSY;
                 gnerateReportBtnTop.IsEnabled = false;
                 // The report is built on a pool thread so the window stays responsive. time_step
                 // is read from the spinner above, on the UI thread, before this starts.
@@ -433,8 +433,8 @@ namespace Desktop_Xml_Report_Generator
                 // a build that throws is reported first.
                 System.Threading.Tasks.Task.Factory.StartNew(() => GenerateReport()).ContinueWith(task =>
                 {
-                    if (task.IsFaulted) MessageBox.Show("There was a problem generating the report.");
-                    applicationStatus.Text = "Ready";
+                    if (task.IsFaulted) MessageBox.Show(Constants.PROBLEM_GENERATING_REPORT);
+                    applicationStatus.Text = Constants.APPLICATION_STATUS_READY;
                     gnerateReportBtnTop.IsEnabled = true;
                 }, TaskScheduler.FromCurrentSynchronizationContext());
             }
@@ -451,7 +451,7 @@ namespace Desktop_Xml_Report_Generator
                 // dispatcher.
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
                 {
-                    applicationStatus.Text = "Ready";
+                    applicationStatus.Text = Constants.APPLICATION_STATUS_READY;
                 }));
 
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
@@ -463,13 +463,13 @@ namespace Desktop_Xml_Report_Generator
                 {
                     // The file name is appended with no separator, so reportDirectory must already
                     // end with one. Process.Start opens the .htm with its associated program.
-                    System.Diagnostics.Process.Start(XmlFile.reportDirectory + "Report.htm");
+                    System.Diagnostics.Process.Start(XmlFile.reportDirectory + Constants.REPORT_HTML_FILE_NAME);
                 }
                 catch (Exception)
-                { MessageBox.Show("There was an error opening the report."); }
+                { MessageBox.Show(Constants.PROBLEM_OPENING_REPORT_ERROR_MESSAGE); }
             }
             else
-                MessageBox.Show("Please load a different input file.");
+                MessageBox.Show(Constants.LOAD_DIFFERENT_FILE_ERROR_MESSAGE);
         }
 
         // global item checkboxes for project and control information IDs

@@ -40,7 +40,7 @@ namespace Desktop_Xml_Report_Generator
         private static bool pierGeoSegmentCountUpdated = false;
         private static XmlNodeList substructureNodes;
         private static XmlNodeList superstructureNodes;
-        private const int MAX_SUBSTRUCTURES = 99;
+        private const int MAX_SUBSTRUCTURES = Constants.MAXIMUM_NUMBER_OF_SUBSTRUCTURES;
 
         /// <summary>
         /// Indexed by substructure number minus one, so a substructure numbered above 99 would fall
@@ -126,7 +126,7 @@ namespace Desktop_Xml_Report_Generator
                 // isValidFile is set back to true at the start of each load, so only this file
                 // is judged invalid.
                 isValidFile = false;
-                MessageBox.Show("There was a problem reading the file.");
+                MessageBox.Show(Constants.FILE_READING_ERROR_MESSAGE);
             }
 
             // dynamics keeps its previous value if the try block failed before IsDynamicAnalysis
@@ -139,7 +139,7 @@ namespace Desktop_Xml_Report_Generator
                 }
                 catch (Exception ex)
                 {
-                    MessageBox.Show("Problem loading the time step files.");
+                    MessageBox.Show(Constants.TIMESTEP_FILE_LOADING_ERROR_MESSAGE);
                 }
             }
 
@@ -165,10 +165,10 @@ namespace Desktop_Xml_Report_Generator
             {
                 int numberOfLoadCases = CountNodes("/FB-MULTIPIER_MODEL_DATA/MODEL_INFO/SUBSTRUCTURE[@number=" + substructureNumber + "]/LOAD_CASE_RESULTS[1]/LOAD_CASE");
                 string s = "";
-                s +="All load cases,";
+                s += Constants.ALL_LOAD_CASES + ",";
                 for (int i = 1; i <= numberOfLoadCases; i++)
                 {
-                    s+= "Load result "+ i+",";
+                    s += Constants.LOAD_RESULT + " " + i + ",";
                 }
                 loadCaseStrings[substructureNumber-1] = s;
             }
@@ -232,7 +232,7 @@ namespace Desktop_Xml_Report_Generator
             }
             catch (Exception ex)
             {
-                MessageBox.Show("There was a problem parsing the XML file.");
+                MessageBox.Show(Constants.XML_PARSING_ERROR_MESSAGE);
                 return false;
             }
         }
@@ -273,7 +273,7 @@ namespace Desktop_Xml_Report_Generator
                             }
                             catch (Exception ex)
                             {
-                                MessageBox.Show("There was a problem parsing the XML file.");
+                                MessageBox.Show(Constants.XML_PARSING_ERROR_MESSAGE);
                                 // This break only leaves the attribute loop, so a bad value skips
                                 // that node and counting continues.
                                 break;
@@ -323,7 +323,7 @@ namespace Desktop_Xml_Report_Generator
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("There was a problem parsing the XML file.");
+                        MessageBox.Show(Constants.XML_PARSING_ERROR_MESSAGE);
                         return "";
                     }
                 }
@@ -350,7 +350,7 @@ namespace Desktop_Xml_Report_Generator
                     }
                     catch (Exception ex)
                     {
-                        MessageBox.Show("There was a problem parsing the XML file.");
+                        MessageBox.Show(Constants.XML_PARSING_ERROR_MESSAGE);
                         return -1;
                     }
                 }
@@ -495,11 +495,11 @@ namespace Desktop_Xml_Report_Generator
                 // so combinations are assumed to be numbered 1..N in order. A LOAD_COMBINATION
                 // without siblings after it still yields its own number.
                 int numberOfCombinations = GetNumberAttribute(loadCombination[0].ParentNode.LastChild);
-                string s = "All load combinations,";
+                string s = Constants.ALL_LOAD_COMBINATIONS + ",";
 
                 for (int i = 1; i <= numberOfCombinations; i++)
                 {
-                    s += "Load combination " + i + ",";
+                    s += Constants.LOAD_COMBINATION + " " + i + ",";
                 }
 
                 // Every substructure gets the same combination list.
@@ -687,7 +687,7 @@ namespace Desktop_Xml_Report_Generator
                     maxSubstructureNumber = GetNumberAttribute(node.ParentNode.ParentNode.ParentNode);
                     if (loadCaseDataStrings[maxSubstructureNumber-1] == "")
                     {
-                        loadCaseDataStrings[maxSubstructureNumber - 1] = "All load cases,";
+                        loadCaseDataStrings[maxSubstructureNumber - 1] = Constants.ALL_LOAD_CASES + ",";
                         int numberOfLoadCases = 0;
 
                         // The load case count is the "case" attribute of the last sibling of the
@@ -778,7 +778,7 @@ namespace Desktop_Xml_Report_Generator
                             }
                             catch (Exception ex)
                             {
-                                MessageBox.Show("There was a problem parsing the XML file.");
+                                MessageBox.Show(Constants.XML_PARSING_ERROR_MESSAGE);
                                 break;
                             }
 

@@ -83,7 +83,7 @@ namespace Desktop_Xml_Report_Generator.UserControls
             // stripped on key release.
             if (e.Key.ToString() == "OemMinus")
             {
-                MessageBox.Show("The time step must be a non-negative number.");
+                MessageBox.Show(Constants.NON_NEGATIVE_NUMBER_REQUIRED_FOR_TIMESTEP);
             }
         }
 
@@ -101,13 +101,13 @@ namespace Desktop_Xml_Report_Generator.UserControls
             DisplayText.Text = HelperFunctions.RemoveLeadingZeros(DisplayText.Text);
             // Entries longer than six digits are not parsed, which keeps Convert.ToInt32 from
             // overflowing, and they are treated as too large.
-            if (DisplayText.Text.Length <= 6)
+            if (DisplayText.Text.Length <= Constants.MAXIMUM_NUMBER_OF_TIME_STEP_DIGITS)
             {
                 number = Convert.ToInt32(DisplayText.Text);
             }
             else
             {
-                MessageBox.Show("The time step number you entered is larger than the maximum time step.");
+                MessageBox.Show(Constants.TIMESTEP_NUMBER_TOO_LARGE);
                 number = maxNumber;
                 DisplayText.Text = number.ToString();
             }
@@ -116,7 +116,7 @@ namespace Desktop_Xml_Report_Generator.UserControls
             // runs on in-range or low values.
             if (number > maxNumber)
             {
-                MessageBox.Show("The time step number you entered is larger than the maximum time step.");
+                MessageBox.Show(Constants.TIMESTEP_NUMBER_TOO_LARGE);
                 number = maxNumber;
                 DisplayText.Text = number.ToString();
                 return;
@@ -124,7 +124,7 @@ namespace Desktop_Xml_Report_Generator.UserControls
 
             if (number < minNumber)
             {
-                MessageBox.Show("The time step number you entered is smaller than the minimum time step.");
+                MessageBox.Show(Constants.TIMESTEP_NUMBER_TOO_SMALL);
                 number = minNumber;
                 DisplayText.Text = number.ToString();
             }

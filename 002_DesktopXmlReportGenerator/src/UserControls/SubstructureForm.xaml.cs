@@ -146,15 +146,15 @@ namespace Desktop_Xml_Report_Generator.UserControls
                 // it.
                 isAASHTO = false; 
                 Load_Combination_Stack_Panel.Visibility = Visibility.Collapsed;
-                loadCombinationResults.Text = "Load Case Results";
-                selectLoadCombinationToInclude.Text = "Select load case to include in report";
+                loadCombinationResults.Text = Constants.LOAD_CASE_RESULTS;
+                selectLoadCombinationToInclude.Text = Constants.SELECT_LOAD_CASE;
             }
             else
             {
                 isAASHTO = true;
                 Load_Combination_Stack_Panel.Visibility = Visibility.Visible;
-                loadCombinationResults.Text = "Load Combination Results";
-                selectLoadCombinationToInclude.Text = "Select load combination to include in report";
+                loadCombinationResults.Text = Constants.LOAD_COMBINATION_RESULTS;
+                selectLoadCombinationToInclude.Text = Constants.SELECT_LOAD_COMBINATION;
             }
         }
 
