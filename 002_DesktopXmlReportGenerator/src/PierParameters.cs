@@ -76,9 +76,9 @@ namespace Desktop_Xml_Report_Generator
         {
             int index = idString.IndexOf(code);
             int index2 = index + 1;
-            // Subtracting 48 maps '0'..'9' to 0..9; letters map above 9 and stop the scan.
+            // Subtracting '0' maps '0'..'9' to 0..9; letters map above 9 and stop the scan.
             // Characters below '0' also give a value under 9, so they are read as digits too.
-            while (idString[index2] - 48 <= 9)
+            while (idString[index2] - '0' <= 9)
             {
                 index2++;
                 // The bound is checked only after the increment and allows index2 to equal Length,
@@ -127,11 +127,11 @@ namespace Desktop_Xml_Report_Generator
             string[] split = rx.Split(idString);
             if (split.Length == 2)
             {
-                string str1 = split[0];
-                string str2 = split[1];
+                string preSplit = split[0];
+                string postSplit = split[1];
                 // number counts from 1 and must not go past the end of the text after code, or
                 // indexing throws.
-                char key = str2[number - 1];
+                char key = postSplit[number - 1];
                 if (newValue == -1)
                 {
                     if (key == '0') key = '1';
@@ -139,13 +139,13 @@ namespace Desktop_Xml_Report_Generator
                 }
                 else
                 {
-                    // newValue must be a single digit 0..9; adding 48 turns it into the matching
+                    // newValue must be a single digit 0..9; adding '0' turns it into the matching
                     // character.
-                    key = (char)(newValue + 48);
+                    key = (char)(newValue + '0');
                 }
-                str2 = str2.Remove(number - 1, 1);
-                str2 = str2.Insert(number - 1, key.ToString());
-                idString = str1 + code + str2;
+                postSplit = postSplit.Remove(number - 1, 1);
+                postSplit = postSplit.Insert(number - 1, key.ToString());
+                idString = preSplit + code + postSplit;
             }
             return idString;
         }
@@ -163,10 +163,10 @@ namespace Desktop_Xml_Report_Generator
             // passes the value through binaryDigitIndex.
             int newValue = binaryDigitIndex;  // code being toggled is CD1(2) => on/off
 
-            // lambda for toggling this pier's D code
-            Func<string, string> clearD = (idString) => { return ToggleBit(idString, parameterCode, binaryDigitIndex); };
-            // lambda for switching this pier's S code
-            Func<string, string> switchS = (idString) => { return ChangeNumber(idString, parameterCode, newValue); };
+            // lambda for toggling one digit after this pier's code
+            Func<string, string> toggle = (idString) => { return ToggleBit(idString, parameterCode, binaryDigitIndex); };
+            // lambda for changing the number after this pier's code
+            Func<string, string> numberChange = (idString) => { return ChangeNumber(idString, parameterCode, newValue); };
             // lambda to produce setIncludes text attribute
             Func<string, string, string> includes = (dummy, idString) =>
             {
@@ -201,11 +201,11 @@ namespace Desktop_Xml_Report_Generator
                     }
                     if (parameterCode == "S")
                     {
-                        PileGeoIDString = switchS(PileGeoIDString);
+                        PileGeoIDString = numberChange(PileGeoIDString);
                     }
                     else  // "CD"
                     {
-                        PileGeoIDString = clearD(PileGeoIDString);
+                        PileGeoIDString = toggle(PileGeoIDString);
                         // Always true in this branch unless another code such as "CB" was passed;
                         // only CD bits 1 and 2 drive the text and SVG includes.
                         if (parameterCode == "CD")
@@ -243,11 +243,11 @@ namespace Desktop_Xml_Report_Generator
                     }
                     if (parameterCode == "P")
                     {
-                        PileGroupIDString = switchS(PileGroupIDString);
+                        PileGroupIDString = numberChange(PileGroupIDString);
                     }
                     else  // "CD"
                     {
-                        PileGroupIDString = clearD(PileGroupIDString);
+                        PileGroupIDString = toggle(PileGroupIDString);
                     }
                     PileGroupSubIncs = includes("PileGroup", PileGroupIDString);
                     break;
@@ -261,11 +261,11 @@ namespace Desktop_Xml_Report_Generator
                     }
                     if (parameterCode == "S")
                     {
-                        PierGeoIDString = switchS(PierGeoIDString);
+                        PierGeoIDString = numberChange(PierGeoIDString);
                     }
                     else  // "CD"
                     {
-                        PierGeoIDString = clearD(PierGeoIDString);
+                        PierGeoIDString = toggle(PierGeoIDString);
                         if (parameterCode == "CD")
                         {
                             if (binaryDigitIndex == 1)
@@ -299,11 +299,11 @@ namespace Desktop_Xml_Report_Generator
                     }
                     if (parameterCode == "P")
                     {
-                        SoilCurveIDString = switchS(SoilCurveIDString);
+                        SoilCurveIDString = numberChange(SoilCurveIDString);
                     }
                     else  // "CD"
                     {
-                        SoilCurveIDString = clearD(SoilCurveIDString);
+                        SoilCurveIDString = toggle(SoilCurveIDString);
                     }
                     SoilCurveSubIncs = includes("SoilCurve", SoilCurveIDString);
                     break;
@@ -315,11 +315,11 @@ namespace Desktop_Xml_Report_Generator
                     }
                     if (parameterCode == "L")
                     {
-                        LoadDataIDString = switchS(LoadDataIDString);
+                        LoadDataIDString = numberChange(LoadDataIDString);
                     }
                     else  // "CD"
                     {
-                        LoadDataIDString = clearD(LoadDataIDString);
+                        LoadDataIDString = toggle(LoadDataIDString);
                     }
                     LoadDataSubIncs = includes("LoadData", LoadDataIDString);
                     break;
@@ -329,7 +329,7 @@ namespace Desktop_Xml_Report_Generator
                     {
                         DynLoadFuncIDString = "CD0";
                     }
-                    DynLoadFuncIDString = clearD(DynLoadFuncIDString);
+                    DynLoadFuncIDString = toggle(DynLoadFuncIDString);
                     DynLoadFuncSubIncs = includes("DynLoadFunc", DynLoadFuncIDString);
                     break;
 
@@ -338,7 +338,7 @@ namespace Desktop_Xml_Report_Generator
                     {
                         LoadCombIDString = "CD0";
                     }
-                    LoadCombIDString = clearD(LoadCombIDString);
+                    LoadCombIDString = toggle(LoadCombIDString);
                     LoadCombSubIncs = includes("LoadComb", LoadCombIDString);
                     break;
 
@@ -356,7 +356,7 @@ namespace Desktop_Xml_Report_Generator
                     {
                         // The "C" entry of the layout must stay before "CD" so that ChangeNumber
                         // updates the right number.
-                        LoadResultsIDString = switchS(LoadResultsIDString);
+                        LoadResultsIDString = numberChange(LoadResultsIDString);
                     }
                     else  // "CD"
                     {
@@ -364,7 +364,7 @@ namespace Desktop_Xml_Report_Generator
                         {
                             Console.WriteLine("bug");
                         }
-                        LoadResultsIDString = clearD(LoadResultsIDString);
+                        LoadResultsIDString = toggle(LoadResultsIDString);
                     }
                     LoadResultsSubIncs = includes("LoadResults", LoadResultsIDString);
                     break;
@@ -381,11 +381,11 @@ namespace Desktop_Xml_Report_Generator
                     // takes only the first match.
                     if (parameterCode == "D")
                     {
-                        InteractionDiagramDataIDString = switchS(InteractionDiagramDataIDString);
+                        InteractionDiagramDataIDString = numberChange(InteractionDiagramDataIDString);
                     }
                     else
                     {
-                        InteractionDiagramDataIDString = clearD(InteractionDiagramDataIDString);
+                        InteractionDiagramDataIDString = toggle(InteractionDiagramDataIDString);
                         if (parameterCode == "CD")
                         {
                             if (binaryDigitIndex == 1)
@@ -415,7 +415,7 @@ namespace Desktop_Xml_Report_Generator
                     {
                         OutputSummaryIDString = "CD0";
                     }
-                    OutputSummaryIDString = clearD(OutputSummaryIDString);
+                    OutputSummaryIDString = toggle(OutputSummaryIDString);
                     OutputSummarySubIncs = includes("OutputSummary", OutputSummaryIDString);
                     break;
             }

@@ -38,25 +38,25 @@ namespace Desktop_Xml_Report_Generator
 				string postSplit = regexSplit[1];
 				// If number is 0 or past the end of postSplit, this throws
 				// IndexOutOfRangeException.
-				var stringOfInterest = postSplit[number - 1];
+				var digit = postSplit[number - 1];
 				if (newValue == -1)
 				{
-					if (stringOfInterest == '0')
+					if (digit == '0')
 					{
-						stringOfInterest = '1';
+						digit = '1';
 					}
 					else
 					{
-						stringOfInterest = '0';
+						digit = '0';
 					}
 				}
 				else
 				{
-					// 48 is the character code of '0', so only values 0 to 9 give a single digit.
-					stringOfInterest = (char)(newValue + 48);
+					// Only values 0 to 9 give a single digit.
+					digit = (char)(newValue + '0');
 				}
 				postSplit = postSplit.Remove(number - 1, 1);
-				postSplit = postSplit.Insert(number - 1, stringOfInterest.ToString() ?? "");
+				postSplit = postSplit.Insert(number - 1, digit.ToString());
 
 				idString = preSplit + code + postSplit;
 			}
