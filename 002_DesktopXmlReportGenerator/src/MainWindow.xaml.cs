@@ -38,23 +38,23 @@ namespace Desktop_Xml_Report_Generator
             // creates array of UserControl objects for each substructure
             for (int i = 0; i < AllSubstructures.parameterArray.Length; i++)
             {
-                SubstructureForm substructureIndex = new SubstructureForm();
-                substructureIndex.number.Text = (i + 1).ToString();
-                substructureIndex.substructureNumber = i + 1;
-                substructureFormArray[i] = substructureIndex;
+                SubstructureForm newSubstructureForm = new SubstructureForm();
+                newSubstructureForm.number.Text = (i + 1).ToString();
+                newSubstructureForm.substructureNumber = i + 1;
+                substructureFormArray[i] = newSubstructureForm;
 
-                substructureIndex.Heading.UpdateText("Substructure " + (i + 1).ToString());
+                newSubstructureForm.Heading.UpdateText("Substructure " + (i + 1).ToString());
             }
 
             // creates array of UserControl objects for each superstructure
             for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUPERSTRUCTURES; i++)
             {
-                SuperstructureForm superstructureIndex = new SuperstructureForm();
-                superstructureIndex.number.Text = (i + 1).ToString();
-                superstructureIndex.superstructureNumber = i + 1;
-                superstructureFormArray[i] = superstructureIndex;
+                SuperstructureForm newSuperstructureForm = new SuperstructureForm();
+                newSuperstructureForm.number.Text = (i + 1).ToString();
+                newSuperstructureForm.superstructureNumber = i + 1;
+                superstructureFormArray[i] = newSuperstructureForm;
 
-                superstructureIndex.Heading.UpdateText("Superstructure " + (i + 1).ToString());
+                newSuperstructureForm.Heading.UpdateText("Superstructure " + (i + 1).ToString());
             }
 
             welcomeImage = new Image();
@@ -256,7 +256,7 @@ namespace Desktop_Xml_Report_Generator
             if (fileDialog.ShowDialog() == true)
             {
                 applicationStatus.Text = Constants.APPLICATION_STATUS_LOADING_NEW_XML_FILE;
-                gnerateReportBtnTop.IsEnabled = false;
+                generateReportBtnTop.IsEnabled = false;
                 LoadNewXmlFile(fileDialog.FileName);
             }
         }
@@ -372,7 +372,7 @@ namespace Desktop_Xml_Report_Generator
                 }
                 else
                     superstructureTab.Visibility = Visibility.Collapsed;
-                gnerateReportBtnTop.IsEnabled = true;
+                generateReportBtnTop.IsEnabled = true;
                 applicationStatus.Text = Constants.APPLICATION_STATUS_READY;
 
                 WelcomePanel.Visibility = Visibility.Collapsed;
@@ -413,7 +413,7 @@ namespace Desktop_Xml_Report_Generator
 
             // Runs for a rejected path as well, so the status and button are restored either way.
             applicationStatus.Text = Constants.APPLICATION_STATUS_READY;
-            gnerateReportBtnTop.IsEnabled = true;
+            generateReportBtnTop.IsEnabled = true;
         }
 
         private void GenerateReportBtn_Click(object sender, RoutedEventArgs e)
@@ -426,7 +426,7 @@ namespace Desktop_Xml_Report_Generator
                 else time_step = 1;
 
                 applicationStatus.Text = Constants.APPLICATION_STATUS_BUSY;
-                gnerateReportBtnTop.IsEnabled = false;
+                generateReportBtnTop.IsEnabled = false;
                 // The report is built on a pool thread so the window stays responsive. time_step
                 // is read from the spinner above, on the UI thread, before this starts.
                 // Whatever the build's outcome, the window is made ready again on the UI thread;
@@ -435,7 +435,7 @@ namespace Desktop_Xml_Report_Generator
                 {
                     if (task.IsFaulted) MessageBox.Show(Constants.PROBLEM_GENERATING_REPORT);
                     applicationStatus.Text = Constants.APPLICATION_STATUS_READY;
-                    gnerateReportBtnTop.IsEnabled = true;
+                    generateReportBtnTop.IsEnabled = true;
                 }, TaskScheduler.FromCurrentSynchronizationContext());
             }
         }
@@ -456,7 +456,7 @@ namespace Desktop_Xml_Report_Generator
 
                 Application.Current.Dispatcher.BeginInvoke(DispatcherPriority.Normal, new Action(() =>
                 {
-                    gnerateReportBtnTop.IsEnabled = true;
+                    generateReportBtnTop.IsEnabled = true;
                 }));
 
                 try

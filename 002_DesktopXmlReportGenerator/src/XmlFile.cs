@@ -528,24 +528,24 @@ namespace Desktop_Xml_Report_Generator
             {
                 interactionDiagramStrings[i] = "";
             }
-            int maxSubstructureNumber;
+            int substructureNumber;
             int numberOfDiagrams = 0;
             foreach (XmlNode node in interactionNodes)
             {
                 if (node.ParentNode.Name == "SUBSTRUCTURE")//This node's parent is the substructure node
                 {
-                    maxSubstructureNumber = GetNumberAttribute(node.ParentNode);
+                    substructureNumber = GetNumberAttribute(node.ParentNode);
                     // Only the first diagram block per substructure is used. Its last child's
                     // number sets the count, so diagrams are assumed to be numbered 1..N in order.
-                    if (interactionDiagramStrings[maxSubstructureNumber-1] == "")
+                    if (interactionDiagramStrings[substructureNumber-1] == "")
                     {
                         //Getting the largest diagram number by the last node's number attribute
                         numberOfDiagrams = GetNumberAttribute(node.LastChild);
 
-                        interactionDiagramStrings[maxSubstructureNumber - 1] = "All diagrams,";
+                        interactionDiagramStrings[substructureNumber - 1] = "All diagrams,";
                         for (int j = 1; j<= numberOfDiagrams; j++)
                         {
-                            interactionDiagramStrings[maxSubstructureNumber - 1] += "Diagram "+j + ",";
+                            interactionDiagramStrings[substructureNumber - 1] += "Diagram "+j + ",";
                         }
                     }
                 }
@@ -558,7 +558,7 @@ namespace Desktop_Xml_Report_Generator
         /// </summary>
         private static void UpdateSoilCurvePileStrings()
         {
-            int maxSubstructureNumber;
+            int substructureNumber;
             XmlNode node;
             for(int i = 0; i < substructureCount; i++)
             {
@@ -576,18 +576,18 @@ namespace Desktop_Xml_Report_Generator
                     node = innerNode.ParentNode.ParentNode.ParentNode;
                     if (node.Name == "SUBSTRUCTURE")//This node's parents are substructure
                     {
-                        maxSubstructureNumber = GetNumberAttribute(node);
+                        substructureNumber = GetNumberAttribute(node);
 
-                        if (soilCurvePileStrings[maxSubstructureNumber - 1] == "")
+                        if (soilCurvePileStrings[substructureNumber - 1] == "")
                         {
-                            soilCurvePileStrings[maxSubstructureNumber - 1] = "All piles,";
+                            soilCurvePileStrings[substructureNumber - 1] = "All piles,";
                         }
                         string newString = "Pile " + GetNumberAttribute(innerNode)+",";
                         // Contains is a substring test, so "Pile 1," is also found inside "Pile
                         // 11,". Once "Pile 11," is present, a later pile 1 is skipped.
-                        if(soilCurvePileStrings[maxSubstructureNumber-1].Contains(newString) == false)
+                        if(soilCurvePileStrings[substructureNumber-1].Contains(newString) == false)
                         {
-                            soilCurvePileStrings[maxSubstructureNumber-1] += newString;
+                            soilCurvePileStrings[substructureNumber-1] += newString;
                         }
                         
                     }
@@ -601,13 +601,13 @@ namespace Desktop_Xml_Report_Generator
         /// </summary>
         private static void UpdatePileGroupCoordinates()
         {
-            int maxSubstructureNumber;
+            int substructureNumber;
             for (int i = 0; i < substructureCount; i++)
             {
                 pileStrings[i] = "";
             }
             XmlNodeList piles = xmlDoc.GetElementsByTagName("PILES");
-            int nodeListCount;
+            int numberOfPiles;
 
 
 
@@ -617,19 +617,19 @@ namespace Desktop_Xml_Report_Generator
                 {
                     if (node.ParentNode.ParentNode.Name == "SUBSTRUCTURE")//This node's parent is the structure node
                     {
-                        maxSubstructureNumber = GetNumberAttribute(node.ParentNode.ParentNode);
+                        substructureNumber = GetNumberAttribute(node.ParentNode.ParentNode);
                         
-                        if (pileStrings[maxSubstructureNumber -1] == "")
+                        if (pileStrings[substructureNumber -1] == "")
                         {
-                            pileStrings[maxSubstructureNumber - 1] = "All piles,";
+                            pileStrings[substructureNumber - 1] = "All piles,";
                             // The pile count is the text content of the first child of PILES.
                             // Non-numeric or missing text throws and aborts the rest of
                             // ChangeXmlFile.
-                            nodeListCount = Convert.ToInt32(node.FirstChild.Value.ToString());
+                            numberOfPiles = Convert.ToInt32(node.FirstChild.Value);
 
-                            for (int j = 1; j <= nodeListCount; j++)
+                            for (int j = 1; j <= numberOfPiles; j++)
                             {
-                                pileStrings[maxSubstructureNumber - 1] += "Pile " + j + ",";
+                                pileStrings[substructureNumber - 1] += "Pile " + j + ",";
                             }
                         }
                     }
@@ -673,7 +673,7 @@ namespace Desktop_Xml_Report_Generator
         private static void UpdateLoadCaseData()
         {
             XmlNodeList loadCaseNodes = xmlDoc.GetElementsByTagName("NODAL_LOAD");
-            int maxSubstructureNumber;
+            int substructureNumber;
             
             for (int i = 0; i < substructureCount; i++)
             {
@@ -684,10 +684,10 @@ namespace Desktop_Xml_Report_Generator
             {
                 if(node.ParentNode.ParentNode.Name == "LOAD_CASE_DATA" && node.ParentNode.ParentNode.ParentNode.Name =="SUBSTRUCTURE")
                 {
-                    maxSubstructureNumber = GetNumberAttribute(node.ParentNode.ParentNode.ParentNode);
-                    if (loadCaseDataStrings[maxSubstructureNumber-1] == "")
+                    substructureNumber = GetNumberAttribute(node.ParentNode.ParentNode.ParentNode);
+                    if (loadCaseDataStrings[substructureNumber-1] == "")
                     {
-                        loadCaseDataStrings[maxSubstructureNumber - 1] = Constants.ALL_LOAD_CASES + ",";
+                        loadCaseDataStrings[substructureNumber - 1] = Constants.ALL_LOAD_CASES + ",";
                         int numberOfLoadCases = 0;
 
                         // The load case count is the "case" attribute of the last sibling of the
@@ -703,7 +703,7 @@ namespace Desktop_Xml_Report_Generator
 
                         for (int i = 1; i <= numberOfLoadCases; i++)
                         {
-                            loadCaseDataStrings[maxSubstructureNumber - 1] += "Load case " + i + ",";
+                            loadCaseDataStrings[substructureNumber - 1] += "Load case " + i + ",";
                         }
                     }
                 }
@@ -718,41 +718,40 @@ namespace Desktop_Xml_Report_Generator
                 pileGeometrySegmentString[i] = "";
             }
 
-            int maxSubstructureNumber;
+            int substructureNumber;
 
             XmlNodeList segmentNodes = xmlDoc.GetElementsByTagName("SEGMENT");
-            int nodeListCount;
+            int segmentNumber;
             string[] stringArray;
-            maxSubstructureNumber = 0;
-            nodeListCount = 0;
+            substructureNumber = 0;
+            segmentNumber = 0;
             
             foreach (XmlNode innerNode in segmentNodes)
             {
-                // This holds the segment's own number, not a count. The entries list segment
-                // numbers as they appear in the document.
-                nodeListCount = GetNumberAttribute(innerNode);
+                // The entries list segment numbers as they appear in the document.
+                segmentNumber = GetNumberAttribute(innerNode);
                 
                 if(innerNode.ParentNode.Name == "PILE_GEOMETRY")
                 {
                     stringArray = pileGeometrySegmentString;
                     // A pile SEGMENT sits directly under PILE_GEOMETRY, whose parent is taken as
                     // the substructure. A pier SEGMENT sits one level deeper.
-                    maxSubstructureNumber = GetNumberAttribute(innerNode.ParentNode.ParentNode);
+                    substructureNumber = GetNumberAttribute(innerNode.ParentNode.ParentNode);
                 }
                 else if(innerNode.ParentNode.ParentNode.Name == "PIER_GEOMETRY")
                 {
                     stringArray = pierGeometrySegmentString;
-                    maxSubstructureNumber = GetNumberAttribute(innerNode.ParentNode.ParentNode.ParentNode);
+                    substructureNumber = GetNumberAttribute(innerNode.ParentNode.ParentNode.ParentNode);
                 }
                 else{
                     continue;//Skips a segment that is not pile or pier geometry
                 }
 
-                if (stringArray[maxSubstructureNumber - 1] == "")
+                if (stringArray[substructureNumber - 1] == "")
                 {
-                    stringArray[maxSubstructureNumber - 1] = "All segments,";//Substructure gets all segments option
+                    stringArray[substructureNumber - 1] = "All segments,";//Substructure gets all segments option
                 }
-                stringArray[maxSubstructureNumber - 1] +=  "Segment " + nodeListCount + ",";
+                stringArray[substructureNumber - 1] +=  "Segment " + segmentNumber + ",";
             }
         }
         

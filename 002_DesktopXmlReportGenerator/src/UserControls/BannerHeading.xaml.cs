@@ -24,7 +24,7 @@ namespace Desktop_Xml_Report_Generator.UserControls
         {
             InitializeComponent();
 
-            MyBlock.Background = norlaniaLightYellow;
+            TitleBlock.Background = norlaniaLightYellow;
             ContentGrid.Background = norlaniaLightYellow;
             YellowStackPanel.Background = norlaniaYellow;
 
@@ -57,17 +57,17 @@ namespace Desktop_Xml_Report_Generator.UserControls
         /// </summary>
         public void UpdateText(string inputString)
         {
-            double widthChars = 0;
+            double textWidth = 0;
             // The measurement must use the same font, size and weight as the text block, or the
             // column will clip the title or leave a gap.
-            FormattedText formattedText = new FormattedText(inputString, CultureInfo.GetCultureInfo("en-us"), FlowDirection.LeftToRight, new Typeface("Segoe UI"), MyBlock.FontSize, Brushes.Black);
-            formattedText.SetFontWeight(MyBlock.FontWeight);
-            widthChars = formattedText.Width;
+            FormattedText formattedText = new FormattedText(inputString, CultureInfo.GetCultureInfo("en-us"), FlowDirection.LeftToRight, new Typeface("Segoe UI"), TitleBlock.FontSize, Brushes.Black);
+            formattedText.SetFontWeight(TitleBlock.FontWeight);
+            textWidth = formattedText.Width;
 
             GridLengthConverter gridLengthConverter = new GridLengthConverter();
-            NameColumn.Width = (GridLength)gridLengthConverter.ConvertFromString((widthChars + MyBlock.Padding.Right + MyBlock.Padding.Left).ToString());
+            NameColumn.Width = (GridLength)gridLengthConverter.ConvertFromString((textWidth + TitleBlock.Padding.Right + TitleBlock.Padding.Left).ToString());
 
-            MyBlock.Text = inputString;
+            TitleBlock.Text = inputString;
         }
     }
 }

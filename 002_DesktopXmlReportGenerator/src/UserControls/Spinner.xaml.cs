@@ -37,15 +37,15 @@ namespace Desktop_Xml_Report_Generator.UserControls
 
             // The arrow images are scaled from the height of the initial text, so each arrow is
             // 1/1.4 of one text line and the two stacked arrows fit beside the box.
-            FormattedText fontSize = new FormattedText(
-                (string)DisplayText.Text,
+            FormattedText formattedText = new FormattedText(
+                DisplayText.Text,
                 CultureInfo.GetCultureInfo("en-us"),
                 System.Windows.FlowDirection.LeftToRight,
                 new Typeface("Segoe UI"),
                 DisplayText.FontSize,
                 Brushes.Black);
-            Up.Height = fontSize.Height/1.4;
-            Down.Height = fontSize.Height / 1.4;
+            Up.Height = formattedText.Height/1.4;
+            Down.Height = formattedText.Height / 1.4;
 
             // The box is made wide enough for six digits, the longest entry that key handling will
             // parse.
