@@ -130,10 +130,6 @@ namespace DaldeRex
 
 
 
-            string saveName = pdfSavePath;
-
-
-
             pageSize = PdfSharp.PageSize.Letter;
             if (isLandscape)
                 pageOrientation = PdfSharp.PageOrientation.Landscape;
@@ -165,7 +161,7 @@ namespace DaldeRex
             setChunkSize(stripMetaName(lines[23]));
             if (chunkSize == 0) chunkSize = numColumns;//optional user setting
             // Example: 10 columns with chunkSize 4 gives 3 chunks, the last holding 2 columns.
-            totalChunks = (int)Math.Ceiling((double)numColumns / (double)chunkSize);
+            totalChunks = (int)Math.Ceiling((double)numColumns / chunkSize);
 
             // Must follow totalChunks, which calculateTableRowWidth reads.
             calculateTableRowWidth();
@@ -372,7 +368,6 @@ namespace DaldeRex
             string auth = document.Info.Author;
             double authWidth = gfx.MeasureString(auth, footerFont).Width;
             string saveTitle = pdfSavePath;
-            double M_Width = gfx.MeasureString("M", footerFont).Width;
             string pageNum = "";
             double pageNumWidth = 0.0;
             double remainingWidth = 0.0;
@@ -440,7 +435,7 @@ namespace DaldeRex
             //################PDF SAVE
             try
             {
-                document.Save(saveName);
+                document.Save(pdfSavePath);
             }
             catch (Exception e)
             {
@@ -462,7 +457,7 @@ namespace DaldeRex
             File.Delete(tempFilePath);
             // Opens the saved PDF with the shell's default handler; the temp file is deleted
             // first, and after a failed save too, but then nothing is opened.
-            Process.Start(saveName);
+            Process.Start(pdfSavePath);
         }
 
         /// <summary>

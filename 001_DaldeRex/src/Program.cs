@@ -37,7 +37,7 @@ namespace DaldeRex
                     // PDFsharp finds no system fonts off Windows; the package's failsafe resolver
                     // serves its own font for every family name.
                     PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
-                    PDF.create(args[1].ToString());
+                    PDF.create(args[1]);
                     return;
                 }
 

@@ -71,7 +71,6 @@ namespace Desktop_Xml_Report_Generator
         public static BitmapImage LoadImageFromExecutingAssembly(string embeddedResourceName)
         {
             Assembly a = Assembly.GetExecutingAssembly();
-            string[] names = a.GetManifestResourceNames();
             Stream ms = a.GetManifestResourceStream(embeddedResourceName);
             byte[] bytes = new byte[ms.Length];
             ms.Read(bytes, 0, (int)ms.Length);

@@ -20,11 +20,6 @@ namespace Desktop_Xml_Report_Generator
         public static XslCompiledTransform svg_xsl;
         static bool xsl_loaded = false;
 
-        static SvgBuilder()
-        {
-
-        }
-
         public static void Init()
         {
             svg_xsl = new XslCompiledTransform();
