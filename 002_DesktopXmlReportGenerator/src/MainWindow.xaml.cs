@@ -73,7 +73,7 @@ namespace Desktop_Xml_Report_Generator
                 ListBoxItem substructureListItem = new ListBoxItem();
                 substructureListItem.Content = "Substructure " + (i + 1);
                 substructureListItem.Visibility = Visibility.Collapsed;
-                substructureListItem.Selected += new RoutedEventHandler(ListBoxItem_Selected_1);
+                substructureListItem.Selected += new RoutedEventHandler(ListBoxItem_Selected);
                 SubstructureListbox.Items.Add(substructureListItem);
             }
             for (int i = 0; i < Constants.MAXIMUM_NUMBER_OF_SUPERSTRUCTURES; i++)
@@ -81,7 +81,7 @@ namespace Desktop_Xml_Report_Generator
                 ListBoxItem superstructureListItem = new ListBoxItem();
                 superstructureListItem.Content = "Superstructure " + (i + 1);
                 superstructureListItem.Visibility = Visibility.Collapsed;
-                superstructureListItem.Selected += new RoutedEventHandler(ListBoxItem_Selected_1);
+                superstructureListItem.Selected += new RoutedEventHandler(ListBoxItem_Selected);
                 SuperstructureListbox.Items.Add(superstructureListItem);
             }
 
@@ -480,7 +480,7 @@ namespace Desktop_Xml_Report_Generator
             Parameters.Toggle((sender as CheckBox).Name);
         }
 
-        private void ListBoxItem_Selected_1(object sender, RoutedEventArgs e)
+        private void ListBoxItem_Selected(object sender, RoutedEventArgs e)
         {
             ListBoxItem listBoxItem = sender as ListBoxItem;
 

@@ -584,7 +584,7 @@ namespace Desktop_Xml_Report_Generator.UserControls
             }
         }
 
-        private void PileGeoClickToExpand_MouseEnter(object sender, MouseEventArgs e)
+        private void ButtonMouseEnter(object sender, MouseEventArgs e)
         {
             (sender as TextBlock).FontWeight = FontWeights.SemiBold;
         }
@@ -608,7 +608,7 @@ namespace Desktop_Xml_Report_Generator.UserControls
         /// Resetting to blue here also undoes the yellow set on press when the pointer leaves
         /// before the button is released.
         /// </summary>
-        private void PileGeoClickToExpand_MouseLeave(object sender, MouseEventArgs e)
+        private void ButtonMouseLeave(object sender, MouseEventArgs e)
         {
             (sender as TextBlock).Foreground = norlaniaBlue;
             (sender as TextBlock).FontWeight = FontWeights.Normal;
